@@ -80,6 +80,8 @@ public class NextSceneScript : MonoBehaviour {
 	/// </summary>
 	public void DressScene(){
 		DontDestroyOnLoad(GameObject.Find("load_buble1"));
+		GameManager.Instance.dressEnable = true;
+		GameManager.Instance.shoesDress++;
 		PlayCasheScene ();
 	}
 

@@ -1058,6 +1058,46 @@ public class Scene3 : MonoBehaviour
 	{
 		TextureFunciton("o");
 	}
+		public void oncolor1()
+	{
+		StartCoroutine(colorpicker(1));
+	}
+		public void oncolor2()
+	{
+		StartCoroutine(colorpicker(2));
+	}
+		public void oncolor3()
+	{
+		StartCoroutine(colorpicker(3));
+	}
+		public void oncolor4()
+	{
+		StartCoroutine(colorpicker(4));
+	}
+		public void oncolor5()
+	{
+		StartCoroutine(colorpicker(5));
+	}
+		public void oncolor6()
+	{
+		StartCoroutine(colorpicker(6));
+	}
+		public void oncolor7()
+	{
+		StartCoroutine(colorpicker(7));
+	}
+		public void oncolor8()
+	{
+		StartCoroutine(colorpicker(8));
+	}
+		public void oncolor9()
+	{
+		StartCoroutine(colorpicker(9));
+	}
+		public void oncolor10()
+	{
+		StartCoroutine(colorpicker(10));
+	}
 
 
 /// <summary>
@@ -1169,6 +1209,8 @@ private void TextureFunciton(string txtrname){
 		// NextSceneScript is created with new. If it derives from MonoBehaviour, Unity does not
 		// attach it to any GameObject this way.
 		NextSceneScript NT = new NextSceneScript();
+		GameManager.Instance.shoesEnable = true;
+		GameManager.Instance.shoesDress++;
 		NT.PlayCasheScene();
 	}
 }
