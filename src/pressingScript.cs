@@ -72,7 +72,7 @@ public class pressingScript : MonoBehaviour {
 		}
 
 		// Each entry removes 0.02 alpha, so 50 entries take the wrinkles from 1 to 0.
-		if (colid.gameObject.transform.tag=="water_drops"&&iron) {
+		else if (colid.gameObject.transform.tag=="water_drops"&&iron) {
 			GameObject.Find ("wrinkles").GetComponent<SpriteRenderer> ().color = new Color (1, 1, 1, GameObject.Find ("wrinkles").GetComponent<SpriteRenderer> ().color.a - 0.02f);
 			print ("wrinkles are removing");
 			if(GameObject .Find ("wrinkles").GetComponent<SpriteRenderer> ().color.a<=0){
