@@ -60,7 +60,7 @@ namespace UnityEngine {
 
 		/// <summary>One frame: Awake and Start where due, pointer messages, Update, coroutines, Invoke
 		/// timers, triggers, then a scene load asked for during the frame.</summary>
-		public static void Frame () {
+		static void Frame () {
 			time = Math.Round (time / Step + 1) * Step;
 			foreach (var behaviour in Behaviours ())
 				Wake (behaviour);

@@ -217,7 +217,7 @@ namespace UnityEngine {
 	public class Camera : Behaviour {
 		public const float ScreenWidth = 960, ScreenHeight = 640;
 		public float aspect = ScreenWidth / ScreenHeight;
-		public float orthographicSize = 5;
+		const float orthographicSize = 5;
 
 		public static Camera main {
 			get {
@@ -335,7 +335,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime { get { return Engine.Step; } }
-		public static float time { get { return (float)Engine.time; } }
 	}
 
 	public static class Debug {
