@@ -69,12 +69,10 @@ namespace UnityEngine {
 					behaviour.started = true;
 					Call (behaviour, "Start");
 				}
-			if (pressed != null && CanClick (pressed))
-				foreach (var behaviour in Behaviours (pressed))
-					Call (behaviour, pointerDown ? "OnMouseDown" : pointerUp ? "OnMouseUp" : "OnMouseDrag");
-			if (pressed != null && pointerDown && pointerUp && CanClick (pressed))
-				foreach (var behaviour in Behaviours (pressed))
-					Call (behaviour, "OnMouseUp");
+			foreach (var message in PointerMessages ())
+				if (pressed != null && CanClick (pressed))
+					foreach (var behaviour in Behaviours (pressed))
+						Call (behaviour, message);
 			foreach (var behaviour in Behaviours ())
 				if (behaviour.enabled && behaviour.started && Alive (behaviour))
 					Call (behaviour, "Update");
@@ -222,6 +220,16 @@ namespace UnityEngine {
 			for (var t = go.transform; t != null; t = t.parent)
 				foreach (var behaviour in Behaviours (t.gameObject))
 					Call (behaviour, "OnTriggerEnter", other);
+		}
+
+		/// <summary>This frame's messages to the pressed object: a tap sends OnMouseDown then OnMouseUp.</summary>
+		static IEnumerable<string> PointerMessages () {
+			if (pointerDown)
+				yield return "OnMouseDown";
+			else if (!pointerUp)
+				yield return "OnMouseDrag";
+			if (pointerUp)
+				yield return "OnMouseUp";
 		}
 
 		static bool CanClick (GameObject go) {
