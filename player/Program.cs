@@ -67,10 +67,10 @@ public static class Player {
 		return go;
 	}
 
-	/// <summary>Press and release, then the wired message, if the object's button is enabled.</summary>
+	/// <summary>Press and release, then the wired message, if the object can take the press and its button is enabled.</summary>
 	static void Tap (GameObject go) {
 		Engine.Tap (go);
-		if (!Scenes.Wires.TryGetValue (go.name, out var wire) || !wire.target.activeInHierarchy)
+		if (!Engine.CanClick (go) || !Scenes.Wires.TryGetValue (go.name, out var wire) || !wire.target.activeInHierarchy)
 			return;
 		Behaviour button = go.GetComponent<tk2dButton> () ?? (Behaviour)go.GetComponent<Button> ();
 		if (button == null || button.enabled)

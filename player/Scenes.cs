@@ -303,7 +303,7 @@ public static class Scenes {
 		wheel.AddComponent<onmousedown> ();
 		for (int i = 0; i < 10; i++) {
 			double angle = i * Math.PI / 5;
-			var wedge = Sprite ("circle-part (" + i + ")", false, 3 + 1.5f * (float)Math.Cos (angle), 1.5f * (float)Math.Sin (angle));
+			var wedge = Box (Sprite ("circle-part (" + i + ")", false, 3 + 1.5f * (float)Math.Cos (angle), 1.5f * (float)Math.Sin (angle)));
 			wedge.GetComponent<SpriteRenderer> ().color = Rainbow [i];
 			With<tk2dButton> (wedge, false);
 			Wire ("circle-part (" + i + ")", scene, "oncolor" + (i + 1));

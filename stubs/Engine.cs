@@ -20,6 +20,8 @@ namespace UnityEngine {
 		public static double time { get; private set; }
 		public static int sceneIndex { get; private set; }
 		public static bool QuitRequested;
+		/// <summary>Told of each exception a script throws, after it is printed.</summary>
+		public static Action<Exception> ScriptFailed;
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine> ();
@@ -175,8 +177,8 @@ namespace UnityEngine {
 			try {
 				result = method.Invoke (behaviour, arguments);
 			} catch (TargetInvocationException e) {
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
-				throw;
+				Failed (e.InnerException, behaviour, name);
+				return;
 			}
 			if (result is IEnumerator routine)
 				StartCoroutine (behaviour, routine);
@@ -189,8 +191,27 @@ namespace UnityEngine {
 			return coroutine;
 		}
 
+		/// <summary>As in Unity, a script's exception is printed with the script and method it came from
+		/// (the innermost of the script's assembly) and ends only that call or coroutine; the frame goes on.</summary>
+		static void Failed (Exception e, MonoBehaviour behaviour, string method) {
+			var at = new System.Diagnostics.StackTrace (e).GetFrames ().Select (f => f.GetMethod ())
+				.FirstOrDefault (m => m?.DeclaringType?.Assembly == behaviour.GetType ().Assembly);
+			string where = behaviour.GetType ().Name + "." + method;
+			if (at != null)
+				where = at.DeclaringType.Name.StartsWith ("<") ? at.DeclaringType.DeclaringType.Name + "." + at.DeclaringType.Name.Split ('<', '>') [1]
+					: at.DeclaringType.Name + "." + at.Name;
+			Console.WriteLine (e.GetType ().Name + " in " + where + ": " + e.Message);
+			ScriptFailed?.Invoke (e);
+		}
+
 		static void Resume (Coroutine coroutine) {
-			if (coroutine.owner.destroyed || coroutine.owner.gameObject.destroyed || !coroutine.routine.MoveNext ()) {
+			bool more = false;
+			try {
+				more = !coroutine.owner.destroyed && !coroutine.owner.gameObject.destroyed && coroutine.routine.MoveNext ();
+			} catch (Exception e) {
+				Failed (e, coroutine.owner, coroutine.routine.GetType ().Name.Split ('<', '>') [1]);
+			}
+			if (!more) {
 				coroutines.Remove (coroutine);
 				return;
 			}
@@ -232,7 +253,7 @@ namespace UnityEngine {
 				yield return "OnMouseUp";
 		}
 
-		static bool CanClick (GameObject go) {
+		public static bool CanClick (GameObject go) {
 			return go.activeInHierarchy && go.components.OfType<Collider> ().Any (c => c.enabled);
 		}
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,7 @@ static class Game {
 		typeof (GameManager).GetField ("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
 		output = new StringWriter ();
 		Console.SetOut (output);
+		Engine.ScriptFailed = e => ExceptionDispatchInfo.Capture (e).Throw ();
 		Engine.Begin (Scenes.Table, scene);
 	}
 

@@ -74,7 +74,6 @@ public class JobTests {
 	[InlineData (1, 0, "dress5", 3)]
 	[InlineData (1, 0, "top", 6)]
 	[InlineData (3, 0, "nextScene", 4)]
-	[InlineData (4, 0, "button_txtr", 2)]
 	[InlineData (5, 2, "nextScene", 7)]
 	[InlineData (7, 0, "nextScene", 8)]
 	[InlineData (8, 35, "next", 0)]
@@ -147,6 +146,10 @@ public class JobTests {
 		Assert.True (Game.Get ("button_txtr").GetComponent<BoxCollider> ().enabled);
 		Assert.True (Game.Playing ("Fantastic job (1)"));
 		Assert.False (Game.Playing ("sewing machine"));
+		Game.Do ("tap button_txtr", "wait 0.1");
+		Assert.Equal ("LoadingScene", Engine.sceneName);
+		Game.Do ("wait 1");
+		Assert.Equal (2, Engine.sceneIndex);
 	}
 
 	[Fact]

@@ -21,7 +21,7 @@ public class RuleTests {
 		Assert.True (GameManager.Instance.shoesEnable);
 		CounterOffers ("Select the Dress", true, false);
 		var bubbles = Game.Get ("load_Bubbles");
-		Game.Do ("tap dress5", "wait 1.2", "tap nextScene", "wait 1.2", "tap button_txtr", "wait 1.2");
+		Game.Do ("tap dress5", "wait 1.2", "tap nextScene", "wait 2.3", "drag " + GameManager.Instance.dress + " -4.5 -1", "wait 2.2", "tap button_txtr", "wait 1.2");
 		Assert.Equal (2, Engine.sceneIndex);
 		var bubble = Game.Get ("load_buble1");
 		Game.Do ("tap nextScene", "wait 1.2");
@@ -92,10 +92,11 @@ public class RuleTests {
 		Game.Start (4);
 		Game.Do ("wait 1.1");
 		Game.Get ("dot5 (70)").GetComponent<BoxCollider> ().enabled = false;
-		Game.Do ("drag dress5 -4.5 -1", "wait 2.2");
+		Game.Do ("drag dress5 -4.5 -1", "wait 2.2", "tap button_txtr", "wait 3.2");
 		Game.Near (-1, Game.At ("dress5").y);
 		Assert.NotNull (Game.Get ("dress5").GetComponent<Drag> ());
 		Assert.False (Game.Sprite ("button_txtr").enabled);
+		Assert.Equal (4, Engine.sceneIndex);
 	}
 
 	[Fact]
