@@ -270,8 +270,11 @@ public static class Scenes {
 		Sprite ("close-ayes3", true, 0, 2);
 		With<Button> (Box (Sprite ("nextScene", true, 0, -3.5f)), false);
 		Wire ("nextScene", camera, "cash");
-		Bubble1 ();
-		Bubbles ();
+		// Carried from the stitching and shoes scenes; built here only for a start at this scene.
+		if (GameObject.Find ("load_buble1") == null)
+			Bubble1 ();
+		if (GameObject.Find ("load_Bubbles") == null)
+			Bubbles ();
 	}
 
 	// ---- 6 Shoes -------------------------------------------------------------------------------

@@ -7,6 +7,12 @@ public class BgSoundScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		// Coming back to its scene builds the object again: that copy leaves, so one plays.
+		foreach (BgSoundScript kept in FindObjectsOfType<BgSoundScript> ())
+			if (kept != this && kept.name == name) {
+				Destroy (gameObject);
+				return;
+			}
 		DontDestroyOnLoad (gameObject);
 	}
 	

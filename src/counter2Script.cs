@@ -151,9 +151,9 @@ public class counter2Script : MonoBehaviour {
             GameManager.Instance.dress = dresses[dres].transform.name;
             GameManager.Instance.clr = colors[clr];
             print( "Dress = "+
-           GameManager.Instance.dress + "/nColor is : " +
+           GameManager.Instance.dress + "\nColor is : " +
            GameManager.Instance.clr +
-           "/nTexture is "+
+           "\nTexture is "+
              GameManager.Instance.texture
         );
     }

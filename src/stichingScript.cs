@@ -6,6 +6,7 @@ public class stichingScript : MonoBehaviour
 
     public Particle_System obj;
     int counter;
+    bool finished;
     public GameObject[] dots = new GameObject[5]; 
     // Use this for initialization
     void Awake()
@@ -99,7 +100,7 @@ public class stichingScript : MonoBehaviour
         GameObject.Find(coll.gameObject.transform.name + string.Empty).GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.1f);
         // Thresholds are the dot counts per dress. The check is ">=" and each hit runs after a
-        // short wait, so a later trigger can pass it again and repeat the finish.
+        // short wait, so a later trigger can pass it again; MeoveDressToSid finishes only once.
         if (counter >= 122 && GameManager.Instance.dress == "dress1")
         {
             MeoveDressToSid();
@@ -129,6 +130,9 @@ public class stichingScript : MonoBehaviour
     }
     void MeoveDressToSid()
     {
+        if (finished)
+            return;
+        finished = true;
         iTween.MoveTo(GameObject.Find("needle"), iTween.Hash("y", -0.2, "easetype", "linear", "time", 0.5f));
         // Removing Drag first keeps the player from pulling the dress while it tweens aside.
         Destroy(GameObject.Find(GameManager.Instance.dress).GetComponent<Drag>());

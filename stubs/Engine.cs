@@ -104,19 +104,15 @@ namespace UnityEngine {
 			}
 		}
 
-		/// <summary>Destroys every object not kept, builds the scene, leaves out any built object whose
-		/// name a kept object already has, and runs Awake.</summary>
+		/// <summary>Destroys every object not kept, builds the whole scene (as Unity does, also an object
+		/// whose name a kept object already has), and runs Awake.</summary>
 		static void Load (int index) {
 			pendingLoad = -1;
 			foreach (var go in objects.ToList ())
 				if (!Kept (go))
 					Destroy (go);
-			var carried = new HashSet<string> (objects.Select (go => go.name));
 			sceneIndex = index;
 			scenes [index].build ();
-			foreach (var go in objects.ToList ())
-				if (go.transform.parent == null && !go.kept && carried.Contains (go.name))
-					Destroy (go);
 			Console.WriteLine ("scene " + index + " " + scenes [index].name + " loaded");
 			foreach (var behaviour in Behaviours ())
 				Wake (behaviour);

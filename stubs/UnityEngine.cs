@@ -17,6 +17,15 @@ namespace UnityEngine {
 			Engine.Destroy (obj);
 		}
 
+		/// <summary>The components of type T on active objects, in creation order.</summary>
+		public static T[] FindObjectsOfType<T> () where T : Object {
+			var found = new List<T> ();
+			foreach (var go in Engine.objects)
+				if (go.activeInHierarchy)
+					found.AddRange (go.components.FindAll (c => c is T).ConvertAll (c => c as T));
+			return found.ToArray ();
+		}
+
 		public static void DontDestroyOnLoad (Object target) {
 			if (target is GameObject go)
 				go.kept = true;
