@@ -144,7 +144,7 @@ namespace UnityEngine {
 		}
 
 		static List<MonoBehaviour> Behaviours () {
-			return objects.Where (go => go.activeInHierarchy).SelectMany (Behaviours).ToList ();
+			return Object.FindObjectsOfType<MonoBehaviour> ().ToList ();
 		}
 
 		static List<MonoBehaviour> Behaviours (GameObject go) {
@@ -218,8 +218,7 @@ namespace UnityEngine {
 		/// <summary>Sends OnTriggerEnter once per start of an overlap of two enabled colliders on active
 		/// objects, one of them a trigger, to each side's object and its parents.</summary>
 		static void CheckTriggers () {
-			var colliders = objects.Where (go => go.activeInHierarchy)
-				.SelectMany (go => go.components.OfType<BoxCollider> ()).Where (c => c.enabled).ToList ();
+			var colliders = Object.FindObjectsOfType<BoxCollider> ().Where (c => c.enabled).ToList ();
 			var now = new HashSet<(BoxCollider, BoxCollider)> ();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine {
 
@@ -19,11 +20,7 @@ namespace UnityEngine {
 
 		/// <summary>The components of type T on active objects, in creation order.</summary>
 		public static T[] FindObjectsOfType<T> () where T : Object {
-			var found = new List<T> ();
-			foreach (var go in Engine.objects)
-				if (go.activeInHierarchy)
-					found.AddRange (go.components.FindAll (c => c is T).ConvertAll (c => c as T));
-			return found.ToArray ();
+			return Engine.objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components.OfType<T> ()).ToArray ();
 		}
 
 		public static void DontDestroyOnLoad (Object target) {
