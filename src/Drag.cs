@@ -28,7 +28,7 @@ public class Drag : MonoBehaviour {
 		isDrag = true;
 		// The shared singleton holds one start position, so only one object at a time should be
 		// dragged.
-		GameManager.Instance.is_old_position = gameObject.transform.position;
+		GameManager.Instance.old_position = gameObject.transform.position;
 		// Tool effects are chosen by exact object names and are looked up by name, so renaming any
 		// scene object breaks them.
 		if (gameObject.transform.name == "Spray") {
@@ -77,7 +77,7 @@ public class Drag : MonoBehaviour {
 			ActionUpEvent ();
 
 		// Every dragged object snaps back to where the press began.
-		gameObject.transform.position = GameManager.Instance.is_old_position;
+		gameObject.transform.position = GameManager.Instance.old_position;
 		if (transform.gameObject.tag == "dress") {
 			iTween.MoveTo (GameObject.Find ("needle"), iTween.Hash ("y", -0.2,  "easetype","linear", "time",0.5f ));
 			iTween.MoveTo (GameObject.Find ("machine"), iTween.Hash ("y",1.33 , "easetype","linear", "time",0.1f));

@@ -10,7 +10,7 @@ public class GameManager
 	/// <summary>
 	/// Written on every press by Drag and read on release to snap the object back.
 	/// </summary>
-	public Vector3 is_old_position;
+	public Vector3 old_position;
 	public Color clr = Color.blue;
 	/// <summary>
 	/// Default dress name until a player picks one.
@@ -28,7 +28,7 @@ public class GameManager
 	public int store_material;
 	public string heel;
 	public Color hlclr;
-	public string top,flower,buckle,diamong;
+	public string top,flower,buckle,diamond;
 	public Color topclr;
 	public int textureNumber = 1;
 	public int shoesDress;

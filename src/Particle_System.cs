@@ -17,7 +17,7 @@ public class Particle_System {
 		HitParticle = GameObject.Find("hit particle").GetComponent<ParticleSystem>();
 	}
 
-	public void PlaActivityParticle(){
+	public void PlayActivityParticle(){
 		activityParticle.Play ();
 	}
 

@@ -39,7 +39,7 @@ public class Scene3 : MonoBehaviour
 		GameObject.Find("load_txture").GetComponent<SpriteRenderer>().enabled = true;
 		// Both counters are reset each time the scene starts because GameManager.Instance outlives
 		// scenes. Without the reset, values from an earlier design would leak into this one. A
-		// countershoe of 0 matches no style branch in TextureFunciton until a top is picked.
+		// countershoe of 0 matches no style branch in TextureFunction until a top is picked.
 		GameManager.Instance.counter = 0;
 		GameManager.Instance.countershoe = 0;
 		// The first step button pulses between its current scale and 1 with pingPong looping. The
@@ -228,7 +228,7 @@ public class Scene3 : MonoBehaviour
 			        yield return new WaitForSeconds(0.1f);
 
 		      	// Twenty pattern buttons, matching ontexture1 to ontexture20 and the 1 to 20 loop
-		      	// in TextureFunciton.
+		      	// in TextureFunction.
 		      	for(int k=1; k<=20;k++){
 					GameObject.Find("texture"+k).GetComponent<SpriteRenderer>().enabled = true;
 					GameObject.Find("texture"+k).GetComponent<BoxCollider>().enabled = true;
@@ -361,7 +361,7 @@ public class Scene3 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Picks style 1. countershoe records the index of the chosen style, because TextureFunciton
+	/// Picks style 1. countershoe records the index of the chosen style, because TextureFunction
 	/// appends it to the pattern name: picking "a" while on style 1 looks up "a1". GameObjectString
 	/// stores the style object's name so obj0 to obj9 can tint it later.
 	/// </summary>
@@ -369,7 +369,7 @@ public class Scene3 : MonoBehaviour
 	{
 
 		           GameObject.Find("click").GetComponent<AudioSource>().Play();
-					// Must match the digit in this handler's name. TextureFunciton builds pattern
+					// Must match the digit in this handler's name. TextureFunction builds pattern
 					// object names from it.
 					GameManager.Instance.countershoe=1;
 					GameObject.Find("top_0051_1").GetComponent<SpriteRenderer>().enabled = true;
@@ -977,86 +977,86 @@ public class Scene3 : MonoBehaviour
 	/// </summary>
 	public void ontexture1()
 	{
-		TextureFunciton("Designt");
+		TextureFunction("Designt");
 	}
 		public void ontexture2()
 	{
-		TextureFunciton("Designtt");	
+		TextureFunction("Designtt");	
 	}
 		public void ontexture3()
 	{
-		TextureFunciton("Designttt");
+		TextureFunction("Designttt");
 		
 	}
 		public void ontexture4()
 	{
-		TextureFunciton("Designtttt");
+		TextureFunction("Designtttt");
 		
 	}
 		public void ontexture5()
 	{
-		TextureFunciton("Designttttt");
+		TextureFunction("Designttttt");
 	}
 		public void ontexture6()
 	{
-		TextureFunciton("a");
+		TextureFunction("a");
 	}
 		public void ontexture7()
 	{
-		TextureFunciton("b");
+		TextureFunction("b");
 	}
 		public void ontexture8()
 	{
-		TextureFunciton("c");
+		TextureFunction("c");
 	}
 		public void ontexture9()
 	{
-		TextureFunciton("d");
+		TextureFunction("d");
 	}
 		public void ontexture10()
 	{
-		TextureFunciton("e");
+		TextureFunction("e");
 	}
 		public void ontexture11()
 	{
-		TextureFunciton ("f");
+		TextureFunction ("f");
 	}
 		public void ontexture12()
 	{
-		TextureFunciton("g");
+		TextureFunction("g");
 	}
 		public void ontexture13()
 	{
-		TextureFunciton("h");
+		TextureFunction("h");
 	}
 		public void ontexture14()
 	{
-		TextureFunciton("i");
+		TextureFunction("i");
 	}
 		public void ontexture15()
 	{
-		TextureFunciton("j");
+		TextureFunction("j");
 	}
 		public void ontexture16()
 	{
-		TextureFunciton("k");
+		TextureFunction("k");
 	}
 		public void ontexture17()
 	{
-		TextureFunciton("l");
+		TextureFunction("l");
 	}
 
 		public void ontexture18()
 	{
-		TextureFunciton("m");
+		TextureFunction("m");
 	}
 		public void ontexture19()
 	{
-		TextureFunciton("n");
+		TextureFunction("n");
 	}
 		public void ontexture20()
 	{
-		TextureFunciton("o");
+		TextureFunction("o");
 	}
 		public void oncolor1()
 	{
@@ -1106,7 +1106,7 @@ public class Scene3 : MonoBehaviour
 /// and records its name in texture4color for colorpicker. When countershoe is outside 1 to 9, no
 /// branch runs, so nothing is enabled and texture4color keeps its previous value.
 /// </summary>
-private void TextureFunciton(string txtrname){
+private void TextureFunction(string txtrname){
 
 						GameObject.Find("particles").GetComponent<AudioSource>().Play();
 
@@ -1172,7 +1172,7 @@ private void TextureFunciton(string txtrname){
 	/// <summary>
 	/// Colours the pattern from wedge n - 1, so n runs from 1 to 10 to cover circle-part (0) to
 	/// circle-part (9); n = 0 would look up "circle-part (-1)". texture4color must already be set
-	/// by TextureFunciton. OK5 slides in only after a one-second wait.
+	/// by TextureFunction. OK5 slides in only after a one-second wait.
 	/// </summary>
 	private IEnumerator colorpicker(int n){
             

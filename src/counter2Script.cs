@@ -13,7 +13,7 @@ public class counter2Script : MonoBehaviour {
     public GameObject[] dressTexture= new GameObject[5];
 
    GameObject[] s1texture;
-   GameObject[] s2textrue;
+   GameObject[] s2texture;
    GameObject[] s3texture;
    GameObject[] s4texture;
    GameObject[] s5texture;
@@ -92,7 +92,7 @@ public class counter2Script : MonoBehaviour {
     /// Blink loop: hides the four closed-eye sprites for 1s, shows them for 0.5s, then starts
     /// itself again, giving a 1.5s cycle for as long as this object runs coroutines.
     /// </summary>
-    IEnumerator  EyesColose(){
+    IEnumerator  EyesClose(){
         GameObject.Find("close-ayes0").GetComponent<SpriteRenderer>().enabled=false;
         GameObject.Find("close-ayes1").GetComponent<SpriteRenderer>().enabled=false;
         GameObject.Find("close-ayes2").GetComponent<SpriteRenderer>().enabled=false;
@@ -107,8 +107,8 @@ public class counter2Script : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
 
         // Starts a new coroutine by name instead of looping, so each cycle is a fresh coroutine;
-        // StopCoroutine("EyesColose") stops only the one currently running.
-        StartCoroutine("EyesColose");
+        // StopCoroutine("EyesClose") stops only the one currently running.
+        StartCoroutine("EyesClose");
     }
 
 	/// <summary>
@@ -122,16 +122,16 @@ public class counter2Script : MonoBehaviour {
         Camera.main.aspect = 1.5f;
         DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.Bottom);
         Movegirls();
-        StartCoroutine("EyesColose");
+        StartCoroutine("EyesClose");
         GenerateRandoms();
-        // dresses must be filled before InitilizeTextureArray, which reads dresses[dres].
-        InitilizeDressArray();
-        // Colours must be set before InitilizeTextureArray and ShowDress read colors[txtrclr],
+        // dresses must be filled before InitializeTextureArray, which reads dresses[dres].
+        InitializeDressArray();
+        // Colours must be set before InitializeTextureArray and ShowDress read colors[txtrclr],
         // colors[clr] and colors[topclr]; until then every entry is the default all-zero colour.
-        InitilizeColorArray();
-        InitilizeTextureArray();
-        InitilizeheelTopbuckleFlowerdiamom();
-		InitilizeTexturesOfShoes();
+        InitializeColorArray();
+        InitializeTextureArray();
+        InitializeHeelTopBuckleFlowerDiamond();
+		InitializeTexturesOfShoes();
         ShowDress();
 
             StartCoroutine(EyeClose());
@@ -147,7 +147,7 @@ public class counter2Script : MonoBehaviour {
             yield return new WaitForSeconds(1f);
 
             // The remembered order is the dress's object name and its colour;
-            // GameManager.Instance.texture was already set in InitilizeTextureArray.
+            // GameManager.Instance.texture was already set in InitializeTextureArray.
             GameManager.Instance.dress = dresses[dres].transform.name;
             GameManager.Instance.clr = colors[clr];
             print( "Dress = "+
@@ -180,16 +180,16 @@ public class counter2Script : MonoBehaviour {
 	/// stexture from that shoe's tag group and copies its sprite to "load_txture". Each tag group
 	/// needs more than stexture entries, so at least 19 for stexture up to 18.
 	/// </summary>
-	void InitilizeTexturesOfShoes(){
+	void InitializeTexturesOfShoes(){
 		if(top[tp].transform.name=="shoes1"){
 			s1texture=GameObject.FindGameObjectsWithTag ("s1texture");
 			s1texture[stexture].GetComponent<SpriteRenderer>().enabled=true;
 			GameObject.Find ("load_txture").GetComponent<SpriteRenderer> ().sprite =s1texture[stexture].GetComponent<SpriteRenderer>().sprite;
 		}
 		if(top[tp].transform.name=="shoes2"){
-			s2textrue=GameObject.FindGameObjectsWithTag ("s2texture");
-			s2textrue[stexture].GetComponent<SpriteRenderer>().enabled=true;
-			GameObject.Find ("load_txture").GetComponent<SpriteRenderer> ().sprite =s2textrue[stexture].GetComponent<SpriteRenderer>().sprite;
+			s2texture=GameObject.FindGameObjectsWithTag ("s2texture");
+			s2texture[stexture].GetComponent<SpriteRenderer>().enabled=true;
+			GameObject.Find ("load_txture").GetComponent<SpriteRenderer> ().sprite =s2texture[stexture].GetComponent<SpriteRenderer>().sprite;
 		}
 		if(top[tp].transform.name=="shoes3"){
 			s3texture=GameObject.FindGameObjectsWithTag ("s3texture");
@@ -303,7 +303,7 @@ void Movegirls(){
 	/// Items are picked by position in the arrays returned for each tag, so which object an index
 	/// means depends on the order Unity returns them in.
 	/// </summary>
-	void InitilizeheelTopbuckleFlowerdiamom(){
+	void InitializeHeelTopBuckleFlowerDiamond(){
 		heel=GameObject.FindGameObjectsWithTag ("heel");
 		top=GameObject.FindGameObjectsWithTag ("TOP");
 		flower=GameObject.FindGameObjectsWithTag ("flower");
@@ -363,7 +363,7 @@ void Movegirls(){
 	}
 
 
-	void InitilizeDressArray(){
+	void InitializeDressArray(){
 	
 		dresses = GameObject.FindGameObjectsWithTag("dress");
 	
@@ -373,7 +373,7 @@ void Movegirls(){
 	/// slot (dress1 to slot 0, through dress5 to slot 4) and shows, tints and records pattern txtr,
 	/// so each texture tag group needs at least 19 entries.
 	/// </summary>
-	void InitilizeTextureArray(){
+	void InitializeTextureArray(){
 		if(dresses[dres].transform.name=="dress1"){
             dressTexture[0].SetActive(true);
 			 texture = GameObject.FindGameObjectsWithTag("texture1");
@@ -420,7 +420,7 @@ void Movegirls(){
 	/// <summary>
 	/// Ten entries, indices 0..9; the random colour indices reach at most 9.
 	/// </summary>
-	void InitilizeColorArray(){
+	void InitializeColorArray(){
 	
             colors[0] = new Color32(0xE8, 0x00, 0xFE, 0xff);
             colors[1] = Color.blue;

@@ -100,35 +100,35 @@ public class stichingScript : MonoBehaviour
         GameObject.Find(coll.gameObject.transform.name + string.Empty).GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.1f);
         // Thresholds are the dot counts per dress. The check is ">=" and each hit runs after a
-        // short wait, so a later trigger can pass it again; MeoveDressToSid finishes only once.
+        // short wait, so a later trigger can pass it again; MoveDressToSide finishes only once.
         if (counter >= 122 && GameManager.Instance.dress == "dress1")
         {
-            MeoveDressToSid();
+            MoveDressToSide();
             GameObject.Find("sewing machine").GetComponent<AudioSource>().Stop();
         }
         if (counter >= 131 && GameManager.Instance.dress == "dress2")
         {
-            MeoveDressToSid();
+            MoveDressToSide();
             GameObject.Find("sewing machine").GetComponent<AudioSource>().Stop();
         }
         if (counter >= 131 && GameManager.Instance.dress == "dress3")
         {
-            MeoveDressToSid();
+            MoveDressToSide();
             GameObject.Find("sewing machine").GetComponent<AudioSource>().Stop();
         }
         if (counter >= 171 && GameManager.Instance.dress == "dress4")
         {
-            MeoveDressToSid();
+            MoveDressToSide();
             GameObject.Find("sewing machine").GetComponent<AudioSource>().Stop();
         }
         if (counter >= 136 && GameManager.Instance.dress == "dress5")
         {
-            MeoveDressToSid();
+            MoveDressToSide();
             GameObject.Find("sewing machine").GetComponent<AudioSource>().Stop();
         }
         
     }
-    void MeoveDressToSid()
+    void MoveDressToSide()
     {
         if (finished)
             return;
