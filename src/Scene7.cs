@@ -13,18 +13,18 @@ public class Scene7 : MonoBehaviour {
         // Blinking runs on its own coroutine so it keeps going while Start waits below.
         StartCoroutine ("eyeClose");
         
-        GameObject.Find ("load_dres").gameObject.GetComponent<SpriteRenderer> ().enabled = true;
-        GameObject.Find ("load_textr").gameObject.GetComponent<SpriteRenderer> ().enabled = true;
-        GameObject.Find ("load_heels").gameObject.GetComponent<SpriteRenderer> ().enabled = true;
-        GameObject.Find ("load_tops").gameObject.GetComponent<SpriteRenderer> ().enabled = true;
-        GameObject.Find ("load_flowers").gameObject.GetComponent<SpriteRenderer> ().enabled = true;
-        GameObject.Find ("load_buckles").gameObject.GetComponent<SpriteRenderer> ().enabled = true;
-        GameObject.Find ("load_diamonds").gameObject.GetComponent<SpriteRenderer> ().enabled = true;
-        GameObject.Find ("load_txtures").gameObject.GetComponent<SpriteRenderer> ().enabled = true;
+        GameObject.Find ("load_dres").GetComponent<SpriteRenderer> ().enabled = true;
+        GameObject.Find ("load_textr").GetComponent<SpriteRenderer> ().enabled = true;
+        GameObject.Find ("load_heels").GetComponent<SpriteRenderer> ().enabled = true;
+        GameObject.Find ("load_tops").GetComponent<SpriteRenderer> ().enabled = true;
+        GameObject.Find ("load_flowers").GetComponent<SpriteRenderer> ().enabled = true;
+        GameObject.Find ("load_buckles").GetComponent<SpriteRenderer> ().enabled = true;
+        GameObject.Find ("load_diamonds").GetComponent<SpriteRenderer> ().enabled = true;
+        GameObject.Find ("load_txtures").GetComponent<SpriteRenderer> ().enabled = true;
         yield return new WaitForSeconds (2.0f);
         // The next button stays disabled for the first 2 seconds, so the layers are on screen
         // before the player can leave.
-        GameObject.Find ("nextScene").gameObject.GetComponent<Button> ().enabled = true; 
+        GameObject.Find ("nextScene").GetComponent<Button> ().enabled = true; 
        
     }
 
@@ -34,9 +34,9 @@ public class Scene7 : MonoBehaviour {
 	/// </summary>
 	IEnumerator eyeClose()
 	{ 
-		GameObject.Find ("close-ayes3").gameObject.GetComponent<SpriteRenderer>().enabled = false;
+		GameObject.Find ("close-ayes3").GetComponent<SpriteRenderer>().enabled = false;
 		yield return new WaitForSeconds (0.5f);
-		GameObject.Find ("close-ayes3").gameObject.GetComponent<SpriteRenderer>().enabled = true;
+		GameObject.Find ("close-ayes3").GetComponent<SpriteRenderer>().enabled = true;
 		yield return new WaitForSeconds (0.5f);
 		StartCoroutine("eyeClose");
 	}

@@ -86,7 +86,7 @@ public class stichingScript : MonoBehaviour
         obj = new Particle_System();
       
         yield return new WaitForSeconds(2f);
-        GameObject.Find("callout_text").gameObject.GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("callout_text").GetComponent<SpriteRenderer>().enabled = false;
     }
     /// <summary>
     /// Each stitched dot turns off its collider right away so it is counted once, and its sprite is
@@ -96,8 +96,8 @@ public class stichingScript : MonoBehaviour
     {
         counter++;
         print("collide " + coll);
-        GameObject.Find(coll.transform.name + "").GetComponent<BoxCollider>().enabled = false;
-        GameObject.Find(coll.gameObject.transform.name + string.Empty).GetComponent<SpriteRenderer>().enabled = true;
+        GameObject.Find(coll.transform.name).GetComponent<BoxCollider>().enabled = false;
+        GameObject.Find(coll.gameObject.transform.name).GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.1f);
         // Thresholds are the dot counts per dress. The check is ">=" and each hit runs after a
         // short wait, so a later trigger can pass it again; MoveDressToSide finishes only once.
