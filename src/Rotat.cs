@@ -32,14 +32,14 @@ public class Rotat : MonoBehaviour
 
 			Vector3 dir = Input.mousePosition - screenPos;
 			// Offset is the grid's current angle minus the pointer's angle, so the grid does not
-			// snap on press; 57.29578 converts radians to degrees.
-			angleOffset = (Mathf.Atan2 (GameObject.Find ("outer-grid").transform.right.y, GameObject.Find ("outer-grid").transform.right.x) - Mathf.Atan2 (dir.y, dir.x)) * 57.29578f;	
+			// snap on press.
+			angleOffset = (Mathf.Atan2 (GameObject.Find ("outer-grid").transform.right.y, GameObject.Find ("outer-grid").transform.right.x) - Mathf.Atan2 (dir.y, dir.x)) * Mathf.Rad2Deg;	
 			
 		
 		}
 		if (Input.GetMouseButton (0)) {
 			Vector3 dir = Input.mousePosition - screenPos;
-			float angle = Mathf.Atan2 (dir.y, dir.x) * 57.29578f;
+			float angle = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
 			// Example: grid at 30°, pointer pressed at 90° gives an offset of -60; moving the
 			// pointer to 120° sets the grid to 60°.
 			GameObject.Find ("outer-grid").transform.eulerAngles=new Vector3 (0, 0, angle + angleOffset);
