@@ -167,10 +167,7 @@ public class Scene3 : MonoBehaviour
 		iTween.ScaleTo(GameObject.Find("button_flower"), iTween.Hash("x", 0.9090909, "y", 0.9090909, "time", 1f, "easetype", iTween.EaseType.linear));
 
 		GameObject.Find("button_flower").GetComponent<tk2dButton>().enabled = false;
-		                    // The sprite renderer is disabled twice in a row. The second call has
-		                    // no further effect.
 		                    GameObject.Find("OK3").GetComponent<SpriteRenderer>().enabled = false;
-		                     GameObject.Find("OK3").GetComponent<SpriteRenderer>().enabled = false;
 		                     GameObject.Find("OK3").GetComponent<BoxCollider>().enabled = false;
 							GameObject.Find("click").GetComponent<AudioSource>().Play();
 		
@@ -221,7 +218,6 @@ public class Scene3 : MonoBehaviour
 		iTween.ScaleTo(GameObject.Find("button_texture"), iTween.Hash("x", 0.9090909, "y", 0.9090909, "time", 1f, "easetype", iTween.EaseType.linear));
 
 		                    GameObject.Find("OK4").GetComponent<SpriteRenderer>().enabled = false;
-		                     GameObject.Find("OK4").GetComponent<SpriteRenderer>().enabled = false;
 		                     GameObject.Find("OK4").GetComponent<BoxCollider>().enabled = false;
 							GameObject.Find("click").GetComponent<AudioSource>().Play();
 		
